@@ -1,0 +1,26 @@
+namespace ReportGenerator.Rdlc {
+    using System.Xml.Serialization;
+    
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "2.0.50727.3038")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://schemas.microsoft.com/sqlserver/reporting/2005/01/reportdefinition")]
+    public class EmbeddedImagesType {
+        
+        private EmbeddedImageType[] embeddedImageField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("EmbeddedImage")]
+        public EmbeddedImageType[] EmbeddedImage {
+            get {
+                return this.embeddedImageField;
+            }
+            set {
+                this.embeddedImageField = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,99 @@
+namespace ReportGenerator.Rdlc {
+    using System.Xml.Serialization;
+    
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "2.0.50727.3038")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://schemas.microsoft.com/sqlserver/reporting/2005/01/reportdefinition")]
+    public class TextboxType {
+        
+        private object[] itemsField;
+        
+        private TextBoxTypeChoice[] itemsElementNameField;
+        
+        private string nameField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("CanGrow", typeof(bool))]
+        [System.Xml.Serialization.XmlElementAttribute("CanShrink", typeof(bool))]
+        [System.Xml.Serialization.XmlElementAttribute("Height", typeof(string))]
+        [System.Xml.Serialization.XmlElementAttribute("Left", typeof(string))]
+        [System.Xml.Serialization.XmlElementAttribute("Style", typeof(StyleType))]
+        [System.Xml.Serialization.XmlElementAttribute("Top", typeof(string))]
+        [System.Xml.Serialization.XmlElementAttribute("Value", typeof(string))]
+        [System.Xml.Serialization.XmlElementAttribute("Width", typeof(string))]
+        [System.Xml.Serialization.XmlChoiceIdentifierAttribute("ItemsElementName")]
+        public object[] Items {
+            get {
+                return this.itemsField;
+            }
+            set {
+                this.itemsField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("ItemsElementName")]
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public TextBoxTypeChoice[] ItemsElementName {
+            get {
+                return this.itemsElementNameField;
+            }
+            set {
+                this.itemsElementNameField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string Name {
+            get {
+                return this.nameField;
+            }
+            set {
+                this.nameField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "2.0.50727.3038")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://schemas.microsoft.com/sqlserver/reporting/2005/01/reportdefinition", IncludeInSchema=false)]
+    public enum TextBoxTypeChoice {
+        
+        /// <remarks/>
+        CanGrow,
+        
+        /// <remarks/>
+        CanShrink,
+        
+        /// <remarks/>
+        Height,
+        
+        /// <remarks/>
+        Left,
+        
+        /// <remarks/>
+        Style,
+        
+        /// <remarks/>
+        Top,
+        
+        /// <remarks/>
+        Value,
+        
+        /// <remarks/>
+        Width,
+        
+        /// <remarks/>
+        ZIndex,
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("##any:")]
+        Item,
+    }
+}
