@@ -24,6 +24,7 @@ namespace ReportGenerator
         private System.Windows.Forms.ToolStripLabel lblFind;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator3;
         private System.Windows.Forms.ToolStripLabel lblNext;
+        private System.Windows.Forms.ToolStripButton btnResetSearch;
         private System.Windows.Forms.ToolStripButton btnPageDisplay;
         private System.Windows.Forms.ToolStripMenuItem pdfToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem excelToolStripMenuItem;
@@ -72,6 +73,7 @@ namespace ReportGenerator
             this.lblFind = new System.Windows.Forms.ToolStripLabel();
             this.toolStripSeparator3 = new System.Windows.Forms.ToolStripSeparator();
             this.lblNext = new System.Windows.Forms.ToolStripLabel();
+            this.btnResetSearch = new System.Windows.Forms.ToolStripButton();
             this.lblSpacer = new System.Windows.Forms.ToolStripLabel();
             this.btnHelp = new System.Windows.Forms.ToolStripButton();
             this.toolStripReports.SuspendLayout();
@@ -98,6 +100,7 @@ namespace ReportGenerator
             this.lblFind,
             this.toolStripSeparator3,
             this.lblNext,
+            this.btnResetSearch,
             this.lblSpacer,
             this.btnHelp});
             this.toolStripReports.Location = new System.Drawing.Point(0, 0);
@@ -292,6 +295,14 @@ namespace ReportGenerator
             this.lblNext.Text = "Next";
             this.lblNext.ToolTipText = "Next";
             this.lblNext.Click += new System.EventHandler(this.lblNext_Click);
+            // 
+            // btnResetSearch
+            // 
+            this.btnResetSearch.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.btnResetSearch.Name = "btnResetSearch";
+            this.btnResetSearch.Text = "Reset";
+            this.btnResetSearch.ToolTipText = "Reset Search";
+            this.btnResetSearch.Click += new System.EventHandler(this.btnResetSearch_Click);
             // 
             // lblSpacer
             // 

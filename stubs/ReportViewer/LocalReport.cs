@@ -49,11 +49,14 @@ namespace Microsoft.Reporting.WinForms
 		{
 			get
 			{
-				if (_pages == null)
+				lock (_subreports)
 				{
-					_pages = process();
+					if (_pages == null)
+					{
+						_pages = process();
+					}
+					return _pages;
 				}
-				return _pages;
 			}
 		}
 

@@ -1,7 +1,8 @@
 // Stand-in for the report viewer control (Microsoft.Reporting.WinForms.ReportViewer), which no
 // registry here serves. Like the real control it renders in the background: RefreshReport and
 // SetDisplayMode return at once and raise RenderingBegin and RenderingComplete (or ReportError)
-// later on the UI thread. It paints the current page's lines, scaled by the zoom.
+// later on the UI thread, when its message loop is next idle. It paints the current page's
+// lines, scaled by the zoom.
 using System;
 using System.ComponentModel;
 using System.Drawing;
@@ -12,7 +13,7 @@ namespace Microsoft.Reporting.WinForms
 	public class ReportViewer : UserControl
 	{
 		private readonly LocalReport _localReport = new LocalReport();
-		private readonly Timer _renderTimer = new Timer();
+		private bool _renderPending;
 		private int _currentPage = 1;
 		private ZoomMode _zoomMode = ZoomMode.FullPage;
 		private int _zoomPercent = 100;
@@ -31,8 +32,6 @@ namespace Microsoft.Reporting.WinForms
 		{
 			DoubleBuffered = true;
 			BackColor = Color.White;
-			_renderTimer.Interval = 50;
-			_renderTimer.Tick += renderTimer_Tick;
 		}
 
 		public ProcessingMode ProcessingMode { get; set; }
@@ -82,13 +81,22 @@ namespace Microsoft.Reporting.WinForms
 		{
 			_processed = false;
 			_currentPage = 1;
-			_renderTimer.Start();
+			renderLater();
 		}
 
 		public void SetDisplayMode(DisplayMode mode)
 		{
 			_displayMode = mode;
-			_renderTimer.Start();
+			renderLater();
+		}
+
+		private void renderLater()
+		{
+			if (!_renderPending)
+			{
+				_renderPending = true;
+				Application.Idle += application_Idle;
+			}
 		}
 
 		/// <summary>
@@ -131,9 +139,10 @@ namespace Microsoft.Reporting.WinForms
 			return 0;
 		}
 
-		private void renderTimer_Tick(object sender, EventArgs e)
+		private void application_Idle(object sender, EventArgs e)
 		{
-			_renderTimer.Stop();
+			Application.Idle -= application_Idle;
+			_renderPending = false;
 			CancelEventArgs begin = new CancelEventArgs();
 			if (RenderingBegin != null)
 			{

@@ -43,12 +43,32 @@ namespace ReportGenerator.Tests
 			return folder;
 		}
 
+		/// <summary>
+		/// Runs ReportGenerator.exe with the arguments in the folder, with temp set to it, and
+		/// waits for it to end by itself.
+		/// </summary>
+		public static void RunProgram(string folder, string arguments)
+		{
+			ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ReportGenerator.exe") + "\" " + arguments);
+			start.WorkingDirectory = folder;
+			start.UseShellExecute = false;
+			start.EnvironmentVariables["temp"] = folder;
+			using (Process process = Process.Start(start))
+			{
+				Assert.True(process.WaitForExit(60000), "the program did not end by itself");
+				Assert.Equal(0, process.ExitCode);
+			}
+		}
+
 		public ToolStripItem Item(string name)
 		{
 			return Strip.Items[name];
 		}
 
-		/// <summary>Pumps window messages until the condition holds; fails after 20 seconds.</summary>
+		/// <summary>
+		/// Pumps window messages, and idles as the program's message loop does, until the condition
+		/// holds; fails after 20 seconds.
+		/// </summary>
 		public static void Pump(Func<bool> condition)
 		{
 			Stopwatch watch = Stopwatch.StartNew();
@@ -56,6 +76,7 @@ namespace ReportGenerator.Tests
 			{
 				Assert.True(watch.Elapsed < TimeSpan.FromSeconds(20), "timed out waiting for the window");
 				Application.DoEvents();
+				Application.RaiseIdle(EventArgs.Empty);
 				Thread.Sleep(10);
 			}
 		}
