@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing.Printing;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 
 namespace ReportGenerator.Tests
@@ -14,21 +16,15 @@ namespace ReportGenerator.Tests
 		public static List<string> Answer(Action action, Action<Form> answer = null)
 		{
 			List<string> titles = new List<string>();
+			HashSet<Form> answered = new HashSet<Form>();
 			Timer timer = new Timer();
 			timer.Interval = 100;
 			timer.Tick += delegate
 			{
-				foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible && !f.Disposing).ToList())
+				foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible && answered.Add(f)).ToList())
 				{
 					titles.Add(dialog.Text);
-					if (answer != null)
-					{
-						answer(dialog);
-					}
-					else
-					{
-						dialog.Close();
-					}
+					dialog.BeginInvoke(answer ?? (Action<Form>)(f => f.Close()), dialog);
 				}
 			};
 			timer.Start();
@@ -50,6 +46,41 @@ namespace ReportGenerator.Tests
 			{
 				controls(dialog).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = fileName;
 				controls(dialog).OfType<Button>().First(b => b.Text == "Save").PerformClick();
+			};
+		}
+
+		/// <summary>
+		/// Chooses a page range in the print dialog, when one is given, and presses OK.
+		/// </summary>
+		public static Action<Form> PrintPages(string from = null, string to = null)
+		{
+			return dialog =>
+			{
+				if (from != null)
+				{
+					GroupBox range = controls(dialog).OfType<GroupBox>().First(g => g.Text == "Print range");
+					range.Controls.OfType<RadioButton>().First(r => r.Text == "Pa&ges").Checked = true;
+					TextBox[] pages = range.Controls.OfType<TextBox>().ToArray();
+					pages[0].Text = from;
+					pages[1].Text = to;
+				}
+				controls(dialog).OfType<Button>().First(b => b.Text == "OK").PerformClick();
+			};
+		}
+
+		/// <summary>
+		/// Chooses a page range in the print settings of the form's dialog and closes it with OK:
+		/// Mono's print dialog itself refuses a range that runs backwards.
+		/// </summary>
+		public static Action<Form> PrintRangeSettings(MainForm form, int from, int to)
+		{
+			return dialog =>
+			{
+				PrintDialog print = (PrintDialog)typeof(MainForm).GetField("printDialog", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+				print.PrinterSettings.PrintRange = PrintRange.SomePages;
+				print.PrinterSettings.FromPage = from;
+				print.PrinterSettings.ToPage = to;
+				dialog.DialogResult = DialogResult.OK;
 			};
 		}
 
