@@ -39,9 +39,10 @@ namespace Microsoft.Reporting.WinForms
 			_pages = null;
 		}
 
+		/// <summary>The number of pages; 0 while no report definition is loaded.</summary>
 		public int GetTotalPages()
 		{
-			return Pages.Count;
+			return _mainDefinition == null ? 0 : Pages.Count;
 		}
 
 		/// <summary>The processed pages, each a list of lines, each line a list of cells.</summary>
