@@ -1,8 +1,11 @@
 // Stand-in for the report viewer's renderers, which no registry here serves: it writes the laid
 // out pages as a minimal PDF, as a spreadsheet (SpreadsheetML, one row a line), or as one EMF
-// picture a page holding the lines as text records.
+// picture a page holding the lines as text records and, drawn with a pen, as the outlines of
+// their letters.
 using System;
 using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Drawing2D;
 using System.Globalization;
 using System.IO;
 using System.Text;
@@ -99,13 +102,16 @@ namespace Microsoft.Reporting.WinForms
 		}
 
 		/// <summary>
-		/// A header record, one EMR_EXTTEXTOUTW record a line and the end record, in device units of
-		/// a 96 dpi reference device the size of the page.
+		/// A header record, a black pen (object 1), for each line an EMR_EXTTEXTOUTW record and its
+		/// letters' flattened outlines as EMR_MOVETOEX and EMR_LINETO records, and the end record, in
+		/// device units of a 96 dpi reference device the size of the page.
 		/// </summary>
 		public static void WriteEmf(Stream stream, List<string[]> page, float width, float height)
 		{
 			int pixelWidth = (int)(width * 96), pixelHeight = (int)(height * 96);
 			List<byte[]> records = new List<byte[]>();
+			records.Add(record(38, 1, 0, 1, 0, 0));
+			records.Add(record(37, 1));
 			int y = (int)(Margin * 96);
 			foreach (string[] line in page)
 			{
@@ -127,6 +133,7 @@ namespace Microsoft.Reporting.WinForms
 					w.Write(8);
 				}
 				records.Add(record.ToArray());
+				addOutlines(records, text, new PointF(Margin * 96, y));
 				y += (int)(LineHeight * 96 / 72);
 			}
 
@@ -140,7 +147,7 @@ namespace Microsoft.Reporting.WinForms
 			writeRect(writer, 0, 0, pixelWidth - 1, pixelHeight - 1);
 			writeRect(writer, 0, 0, (int)(width * 2540), (int)(height * 2540));
 			writer.Write(0x464D4520); writer.Write(0x10000); writer.Write(size); writer.Write(records.Count + 2);
-			writer.Write((short)1); writer.Write((short)0);
+			writer.Write((short)2); writer.Write((short)0);
 			writer.Write(0); writer.Write(0); writer.Write(0);
 			writer.Write(pixelWidth); writer.Write(pixelHeight);
 			writer.Write((int)(width * 25.4)); writer.Write((int)(height * 25.4));
@@ -150,6 +157,51 @@ namespace Microsoft.Reporting.WinForms
 			}
 			writer.Write(14); writer.Write(20); writer.Write(0); writer.Write(16); writer.Write(20);
 			writer.Flush();
+		}
+
+		/// <summary>Each figure of the text's flattened outline, from its first point round to it again.</summary>
+		private static void addOutlines(List<byte[]> records, string text, PointF origin)
+		{
+			using (GraphicsPath path = new GraphicsPath())
+			{
+				path.AddString(text, FontFamily.GenericSansSerif, 0, FontSize * 96 / 72, origin, StringFormat.GenericDefault);
+				path.Flatten();
+				if (path.PointCount == 0)
+				{
+					return;
+				}
+				PointF[] points = path.PathPoints;
+				byte[] types = path.PathTypes;
+				PointF first = points[0];
+				for (int i = 0; i < points.Length; i++)
+				{
+					if ((types[i] & (byte)PathPointType.PathTypeMask) == (byte)PathPointType.Start)
+					{
+						first = points[i];
+						records.Add(record(27, (int)points[i].X, (int)points[i].Y));
+					}
+					else
+					{
+						records.Add(record(54, (int)points[i].X, (int)points[i].Y));
+					}
+					if (i == points.Length - 1 || (types[i + 1] & (byte)PathPointType.PathTypeMask) == (byte)PathPointType.Start)
+					{
+						records.Add(record(54, (int)first.X, (int)first.Y));
+					}
+				}
+			}
+		}
+
+		private static byte[] record(int type, params int[] values)
+		{
+			MemoryStream record = new MemoryStream();
+			BinaryWriter w = new BinaryWriter(record);
+			w.Write(type); w.Write(8 + 4 * values.Length);
+			foreach (int value in values)
+			{
+				w.Write(value);
+			}
+			return record.ToArray();
 		}
 
 		private static void writeRect(BinaryWriter writer, int left, int top, int right, int bottom)
