@@ -2,7 +2,7 @@
 // registry here serves. Like the real control it renders in the background: RefreshReport and
 // SetDisplayMode return at once and raise RenderingBegin and RenderingComplete (or ReportError)
 // later on the UI thread, when its message loop is next idle. It paints the current page's
-// lines, scaled by the zoom.
+// lines, scaled by the zoom, and scrolls when the scaled page is larger than the control.
 using System;
 using System.ComponentModel;
 using System.Drawing;
@@ -32,6 +32,7 @@ namespace Microsoft.Reporting.WinForms
 		{
 			DoubleBuffered = true;
 			BackColor = Color.White;
+			AutoScroll = true;
 		}
 
 		public ProcessingMode ProcessingMode { get; set; }
@@ -68,13 +69,13 @@ namespace Microsoft.Reporting.WinForms
 		public ZoomMode ZoomMode
 		{
 			get { return _zoomMode; }
-			set { _zoomMode = value; Invalidate(); }
+			set { _zoomMode = value; updateScrollSize(); Invalidate(); }
 		}
 
 		public int ZoomPercent
 		{
 			get { return _zoomPercent; }
-			set { _zoomPercent = value; Invalidate(); }
+			set { _zoomPercent = value; updateScrollSize(); Invalidate(); }
 		}
 
 		public void RefreshReport()
@@ -165,11 +166,49 @@ namespace Microsoft.Reporting.WinForms
 				return;
 			}
 			_processed = true;
+			updateScrollSize();
 			Invalidate();
 			if (RenderingComplete != null)
 			{
 				RenderingComplete(this, new RenderingCompleteEventArgs());
 			}
+		}
+
+		private float pageScale()
+		{
+			float pageWidth = _localReport.PageWidth * 96, pageHeight = _localReport.PageHeight * 96;
+			if (_zoomMode == ZoomMode.FullPage)
+			{
+				return Math.Min((ClientSize.Width - 20) / pageWidth, (ClientSize.Height - 20) / pageHeight);
+			}
+			if (_zoomMode == ZoomMode.PageWidth)
+			{
+				return (ClientSize.Width - 20) / pageWidth;
+			}
+			return _zoomPercent / 100f;
+		}
+
+		/// <summary>The scroll area: the scaled page with its border, none when the whole page fits.</summary>
+		private void updateScrollSize()
+		{
+			Size size = Size.Empty;
+			if (_processed && _zoomMode != ZoomMode.FullPage)
+			{
+				float scale = pageScale();
+				size = new Size(_zoomMode == ZoomMode.Percent ? (int)(_localReport.PageWidth * 96 * scale) + 20 : 0,
+					(int)(_localReport.PageHeight * 96 * scale) + 20);
+			}
+			if (AutoScrollMinSize != size)
+			{
+				AutoScrollMinSize = size;
+			}
+		}
+
+		protected override void OnResize(EventArgs e)
+		{
+			base.OnResize(e);
+			updateScrollSize();
+			Invalidate();
 		}
 
 		protected override void OnPaint(PaintEventArgs e)
@@ -180,20 +219,13 @@ namespace Microsoft.Reporting.WinForms
 				return;
 			}
 			float pageWidth = _localReport.PageWidth * 96, pageHeight = _localReport.PageHeight * 96;
-			float scale = _zoomPercent / 100f;
-			if (_zoomMode == ZoomMode.FullPage)
-			{
-				scale = Math.Min((ClientSize.Width - 20) / pageWidth, (ClientSize.Height - 20) / pageHeight);
-			}
-			else if (_zoomMode == ZoomMode.PageWidth)
-			{
-				scale = (ClientSize.Width - 20) / pageWidth;
-			}
+			float scale = pageScale();
 			if (scale <= 0)
 			{
 				return;
 			}
 			Graphics g = e.Graphics;
+			g.TranslateTransform(AutoScrollPosition.X, AutoScrollPosition.Y);
 			if (_displayMode == DisplayMode.PrintLayout)
 			{
 				g.Clear(Color.Gray);

@@ -9,7 +9,7 @@ namespace ReportGenerator.Tests
 	public class ViewTests
 	{
 		[Fact]
-		public void ZoomBoxSetsTheViewersZoom()
+		public void ZoomBoxSetsTheViewersZoomAndScrollsALargerPage()
 		{
 			using (Ui ui = new Ui())
 			{
@@ -19,8 +19,10 @@ namespace ReportGenerator.Tests
 				zoom.SelectedIndex = 3;
 				Assert.Equal(ZoomMode.Percent, ui.Form.MyReportViewer.ZoomMode);
 				Assert.Equal(250, ui.Form.MyReportViewer.ZoomPercent);
+				Assert.True(ui.Form.MyReportViewer.HorizontalScroll.Visible && ui.Form.MyReportViewer.VerticalScroll.Visible);
 				zoom.SelectedIndex = 0;
 				Assert.Equal(ZoomMode.FullPage, ui.Form.MyReportViewer.ZoomMode);
+				Assert.False(ui.Form.MyReportViewer.VerticalScroll.Visible);
 			}
 		}
 
