@@ -117,6 +117,12 @@ namespace ReportGenerator.Rdlc
             for (int i = 0; i < columnNames.Count; i++)
             {
                 fieldsObj.Field[i] = createField(columnNames[i]);
+                // Names that differ only in non-letters filter to the same field name; an extra
+                // character keeps each one unique.
+                while (fieldsObj.Field.Take(i).Any(field => field.Name == fieldsObj.Field[i].Name))
+                {
+                    fieldsObj.Field[i].Name = AppendExtraCharToTag(fieldsObj.Field[i].Name);
+                }
             }
             return fieldsObj;
         }
@@ -243,9 +249,9 @@ namespace ReportGenerator.Rdlc
         public static void AddEmbeddedImage(Report report, EmbeddedImageType embeddedImage)
         {
             EmbeddedImagesType embeddedImages = GetEmbeddedImages(report);
-            // A newly created EmbeddedImages section has a null EmbeddedImage array, which ToList
-            // does not accept.
-            List<EmbeddedImageType> embeddedImageList = embeddedImages.EmbeddedImage.ToList<EmbeddedImageType>();
+            // A newly created EmbeddedImages section has a null EmbeddedImage array, which starts
+            // an empty list.
+            List<EmbeddedImageType> embeddedImageList = (embeddedImages.EmbeddedImage ?? new EmbeddedImageType[0]).ToList<EmbeddedImageType>();
             embeddedImageList.Add(embeddedImage);
             embeddedImages.EmbeddedImage = embeddedImageList.ToArray();
         }
@@ -367,14 +373,8 @@ namespace ReportGenerator.Rdlc
         /// <returns></returns>
         public static float RemoveInches(object reportDimension)
         {
-            try
-            {
-                return float.Parse(reportDimension.ToString().Replace("in", ""), CultureInfo.InvariantCulture.NumberFormat);
-            }
-            catch
-            {
-                return 0.0f;
-            }
+            // A dimension in another unit, such as "5cm", throws instead of reading as 0.
+            return float.Parse(reportDimension.ToString().Replace("in", ""), CultureInfo.InvariantCulture.NumberFormat);
         }
         /// <summary>
         /// Remove the pt tag from a RDLC dimension object
@@ -385,8 +385,8 @@ namespace ReportGenerator.Rdlc
         {
             try
             {
-                // Only whole point sizes parse; "10.5pt" fails and returns 0.
-                return int.Parse(pointString.ToString().Replace("pt", ""), CultureInfo.InvariantCulture.NumberFormat);
+                // Fractions are cut off: "10.5pt" gives 10.
+                return (int)float.Parse(pointString.ToString().Replace("pt", ""), CultureInfo.InvariantCulture.NumberFormat);
             }
             catch
             {
@@ -454,6 +454,7 @@ namespace ReportGenerator.Rdlc
                 dpi = graphics.DpiY;
             }
             graphics.Dispose();
+            form.Dispose();
             return dpi;
         }
         //Resize the font so it can fit within the dimensions of its text box
@@ -469,7 +470,8 @@ namespace ReportGenerator.Rdlc
             StyleType styleType = (StyleType)textBox.Items[styleIndex];
             styleIndex = Array.IndexOf(textBox.ItemsElementName, TextBoxTypeChoice.Value);
             string text = textBox.Items[styleIndex].ToString();
-            int textSize = 0;
+            // Without a FontSize entry the text is measured at RDL's default size, 10pt.
+            int textSize = 10;
             string textFont = "";
             FontStyle fontStyle = FontStyle.Regular;
             object fontSize = null;
@@ -478,16 +480,14 @@ namespace ReportGenerator.Rdlc
             {
                 if (styleType.ItemsElementName[i] == StyleTypeChoice.FontSize)
                 {
-                    // Only whole-number point sizes are read; a size that fails to parse becomes 0
-                    // and the fitting loop starts at zero.
                     textSize = RemovePt(styleType.Items[i]);
                     fontSize = styleType.Items[i];
                 }
                 else if (styleType.ItemsElementName[i] == StyleTypeChoice.FontStyle)
                 {
-                    // The style text must match a System.Drawing.FontStyle name, such as "Italic",
-                    // or Enum.Parse throws.
-                    fontStyle = (FontStyle)Enum.Parse(typeof(FontStyle), styleType.Items[i].ToString());
+                    // RDL's "Normal" is FontStyle.Regular; any other text must match a
+                    // System.Drawing.FontStyle name, such as "Italic", or Enum.Parse throws.
+                    fontStyle = styleType.Items[i].ToString() == "Normal" ? FontStyle.Regular : (FontStyle)Enum.Parse(typeof(FontStyle), styleType.Items[i].ToString());
                 }
                 else if (styleType.ItemsElementName[i] == StyleTypeChoice.FontFamily)
                 {
@@ -502,10 +502,11 @@ namespace ReportGenerator.Rdlc
             {
                 font = new Font(textFont, textSize, fontStyle);
                 size = TextRenderer.MeasureText(text, font);
-                // Each step reduces the size by one point. The original size entry is rewritten
-                // only when a reduction happened, and the replacement is found by reference to the
-                // original size object.
-                if (width < size.Width || height < size.Height)
+                font.Dispose();
+                // Each step reduces the size by one point, down to 1pt for text that never fits.
+                // The original size entry is rewritten only when a reduction happened, and the
+                // replacement is found by reference to the original size object.
+                if ((width < size.Width || height < size.Height) && textSize > 1)
                 {
                     isCorrectFontSize = false;
                     textSize--;

@@ -95,10 +95,12 @@ namespace ReportGenerator.ZenlelixReports
                         bitmapBytes = new byte[ms.Length];
                         bitmapBytes = ms.ToArray();
                     }
+                    bitmap.Dispose();
                     // GetExtension returns the extension with its leading dot, which is removed
-                    // here, e.g. "logo.jpeg" gives "jpeg".
-                    string extension = Path.GetExtension(image.Value).Remove(0, 1);
+                    // here, e.g. "logo.jpeg" gives "jpeg"; a file without one gives "".
+                    string extension = Path.GetExtension(image.Value).TrimStart('.');
                     Image image2 = Image.FromFile(image.Value);
+                    image2.Dispose();
                     Microsoft.ReportingServices.Rendering.ImageRenderer.ImageReport imageReport = new Microsoft.ReportingServices.Rendering.ImageRenderer.ImageReport();
                     
                     string fileContentBase64 = Convert.ToBase64String(bitmapBytes);
@@ -501,7 +503,7 @@ namespace ReportGenerator.ZenlelixReports
         }
 
         /// <summary>
-        /// If several Data items are present, the last one with a non-null value wins. Without one,
+        /// If several Data items are present, the last one with a non-blank value wins. Without one,
         /// null is returned and the table is omitted.
         /// </summary>
         private Rdlc.ReportDataTable getGridData(object[] dataItems,string tableName) {
@@ -509,7 +511,7 @@ namespace ReportGenerator.ZenlelixReports
             foreach (object item in dataItems) {
                 if (item is ZenlelixReports.DataType) {
                     DataType gridData = item as DataType;
-                    if (gridData.Value != null) {
+                    if (!string.IsNullOrWhiteSpace(gridData.Value)) {
                         table = parseCSVData(tableName,gridData.Value);
                     }
                 }
@@ -588,8 +590,9 @@ namespace ReportGenerator.ZenlelixReports
                 string rowData = rows[i];
                 string[] columnData = rgx1.Split(rowData);
 
-                for (int c = 0; c < columnData.Length; c++) {
-                    // Cells are matched to columns by position, using the header's column order.
+                for (int c = 0; c < columnData.Length && c < columns.Length; c++) {
+                    // Cells are matched to columns by position, using the header's column order;
+                    // fields past the last column, such as after a trailing comma, are dropped.
                     string columnPresentationName = columnIndex[c];
                     
                     string dataItem = columnData[c];

@@ -55,6 +55,55 @@ namespace ReportGenerator.Tests
 			Assert.Equal("2in", item(boxes[1], Rdlc.TextBoxTypeChoice.Left));
 		}
 
+		[Fact]
+		public void TextBoxFontsFitWithoutASizeWithFractionsNormalStyleAndTextThatNeverFits()
+		{
+			string box = "<Textbox Name=\"B\"><Value>Some text</Value><Top>1in</Top><Left>1in</Left><Width>{0}</Width><Height>0.5in</Height><Style><FontFamily>DejaVu Sans</FontFamily>{1}</Style></Textbox>";
+			ZenlelixSingleReportCreator creator;
+			Report report = convert(
+				string.Format(box, "2in", "") +
+				string.Format(box, "2in", "<FontSize>10.5pt</FontSize><FontStyle>Normal</FontStyle>") +
+				string.Format(box, "0.01in", "<FontSize>10pt</FontSize>"), out creator);
+
+			Rdlc.TextboxType[] boxes = RdlcReportOperations.GetReportItems(report).Items.Cast<Rdlc.TextboxType>().ToArray();
+			Assert.Equal(3, boxes.Length);
+			Assert.Equal("10.5pt", fontSize(boxes[1]));
+			Assert.Equal("1pt", fontSize(boxes[2]));
+		}
+
+		[Fact]
+		public void BlankTableDataLeavesTheTableOutAndAnImageFileWithoutExtensionIsEmbedded()
+		{
+			string image = Path.Combine(Ui.CopySamples(), "logo");
+			File.Move(image + ".png", image);
+			FileKeeperSingleton keeper = FileKeeperSingleton.Instance;
+			ZenlelixSingleReportCreator creator;
+			Report report = convert(
+				"<Table Name=\"T\"><Top>1in</Top><Left>1in</Left><Width>4in</Width><Height>1in</Height><Data><![CDATA[\n\n]]></Data></Table>" +
+				"<Image Name=\"L\"><Value>" + image + "</Value><Top>1in</Top><Left>1in</Left><Width>1in</Width><Height>1in</Height></Image>", out creator);
+
+			Assert.Empty(creator.GridTables.Tables);
+			Assert.IsType<Rdlc.ImageType>(RdlcReportOperations.GetReportItems(report).Items.Single());
+			Assert.NotEmpty((string)RdlcReportOperations.GetEmbeddedImages(report).EmbeddedImage.Single().Items[1]);
+		}
+
+		[Fact]
+		public void OperationsAddTheFirstEmbeddedImageAndKeepFieldNamesApart()
+		{
+			Report report = new Report();
+			RdlcReportOperations.AddEmbeddedImage(report, RdlcReportOperations.CreateEmbeddedImage("L", "", "png"));
+			Assert.Equal("L", RdlcReportOperations.GetEmbeddedImages(report).EmbeddedImage.Single().Name);
+
+			FieldsType fields = RdlcReportOperations.CreateFields(new System.Collections.Generic.List<string> { "Qty 1", "Qty 2", "Qty-3" });
+			Assert.Equal(3, fields.Field.Select(f => f.Name).Distinct().Count());
+		}
+
+		private static object fontSize(Rdlc.TextboxType box)
+		{
+			Rdlc.StyleType style = (Rdlc.StyleType)item(box, Rdlc.TextBoxTypeChoice.Style);
+			return style.Items[System.Array.IndexOf(style.ItemsElementName, Rdlc.StyleTypeChoice.FontSize)];
+		}
+
 		private static object item(Rdlc.TextboxType box, Rdlc.TextBoxTypeChoice choice)
 		{
 			return box.Items[System.Array.IndexOf(box.ItemsElementName, choice)];
