@@ -282,7 +282,12 @@ namespace ReportGenerator
 			{
 				// Subreport tables are taken from GridTables in order. The counter advances only
 				// when a requested data source name matches the next table, and it persists across
-				// subreport events.
+				// subreport events; once past the last table, a new processing of the report starts
+				// again from the first.
+				if (this._subReportTableCounter == this._formatter.GridTables.Tables.Count)
+				{
+					this._subReportTableCounter = 0;
+				}
 				DataTable table = this._formatter.GridTables.Tables[this._subReportTableCounter];
 				if (table.TableName + "DataSet" == e.DataSourceNames[counter])
 				{
@@ -425,9 +430,15 @@ namespace ReportGenerator
 
 		private void reportToolBar_OnBtnSetupClick(object sender, EventArgs e)
 		{
+			// The dialog edits the page settings that printing uses.
+			if (this.pageSetupDialog.PageSettings == null)
+			{
+				this.pageSetupDialog.PageSettings = new PageSettings();
+			}
 			this.pageSetupDialog.ShowDialog();
 			//refresh the display
 			this.setupExport(this.reportViewer.LocalReport, ReportExportType.Image);
+			this.reportToolBar.Enabled = true;
 		}
 
 		public void reportToolBar_OnPageDisplayItemClick(object sender, EventArgs e)
@@ -471,6 +482,10 @@ namespace ReportGenerator
 		private void reportToolBar_OnBtnPrintClick(object sender, EventArgs e)
 		{
 			PrintDocument document = new PrintDocument();
+			if (this.pageSetupDialog.PageSettings != null)
+			{
+				document.DefaultPageSettings = this.pageSetupDialog.PageSettings;
+			}
 			document.PrintPage += new PrintPageEventHandler(document_PrintPage);
 			this.printDialog.AllowSelection = false;
 			this.printDialog.AllowSomePages = true;
@@ -607,6 +622,7 @@ namespace ReportGenerator
 					Metafile pageImage = new Metafile(_pageStreams[this._currentPageIndex]);
 					ev.Graphics.CompositingQuality = System.Drawing.Drawing2D.CompositingQuality.HighQuality;
 					ev.Graphics.DrawImage(pageImage, ev.Graphics.VisibleClipBounds); 
+					pageImage.Dispose();
 				}
 			}
 			if(this.isReversed)
@@ -624,8 +640,9 @@ namespace ReportGenerator
 		{
 			// let's check and see if we need to make the directory first
 			string dir = Path.GetDirectoryName(fileName);
-			// If the folder cannot be created, the export is skipped without any message.
-			if (!Directory.Exists(dir))
+			// A target without a folder part is written to the working folder. If the folder
+			// cannot be created, the export is skipped without any message.
+			if (!string.IsNullOrEmpty(dir) && !Directory.Exists(dir))
 			{
 				// if we cant make it then we return and just continue
 				try
@@ -638,9 +655,9 @@ namespace ReportGenerator
 				}
 			}
 			
-			setupExport(this.reportViewer.LocalReport, type);
 			try
 			{
+				setupExport(this.reportViewer.LocalReport, type);
 				using (FileStream fs = new FileStream(fileName, FileMode.Create))
 				{
 					// For PDF and Excel the whole document is written from the first stream. It
@@ -662,7 +679,7 @@ namespace ReportGenerator
 				{
 					// When the form is hidden, the error log goes into the target folder, next to
 					// the file that failed.
-					string logFile = dir + Path.DirectorySeparatorChar + "run_report_error.log";
+					string logFile = Path.Combine(dir, "run_report_error.log");
 					ErrorLog.LogError(logFile, errorMsg);
 				}
 			}
@@ -866,7 +883,7 @@ namespace ReportGenerator
 			}
 
 
-			return false;
+			return base.ProcessCmdKey(ref msg, keyData);
 		}
 
 

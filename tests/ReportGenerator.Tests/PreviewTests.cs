@@ -1,7 +1,9 @@
 using System.IO;
+using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using Microsoft.Reporting.WinForms;
+using ReportGenerator.Rdlc;
 using Xunit;
 
 namespace ReportGenerator.Tests
@@ -17,15 +19,26 @@ namespace ReportGenerator.Tests
 				Assert.Equal("of 2", ui.Item("lblTotalPages").Text);
 				Assert.Equal(1, ui.Form.MyReportViewer.CurrentPage);
 
-				Warning[] warnings;
-				MemoryStream pdf = new MemoryStream();
-				ui.Form.MyReportViewer.LocalReport.Render("PDF", "<DeviceInfo><PageWidth>8.5in</PageWidth><PageHeight>11in</PageHeight></DeviceInfo>", delegate { return pdf; }, out warnings);
-				string text = Encoding.GetEncoding(28591).GetString(pdf.ToArray());
+				string text = renderPdf(ui);
 				Assert.Contains("(Station Summary) Tj", text);
 				Assert.Contains("(North   12.5   windy, cold) Tj", text);
 				Assert.Contains("(Logger B   11.9   Backup) Tj", text);
 				Assert.Contains("(2 of 2) Tj", text);
+
+				// A new definition makes the viewer process the report again, asking for its tables anew.
+				RdlcReportCreator formatter = (RdlcReportCreator)typeof(MainForm).GetField("_formatter", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(ui.Form);
+				formatter.SubReportStream["Details"].Position = 0;
+				ui.Form.MyReportViewer.LocalReport.LoadSubreportDefinition("Details", formatter.SubReportStream["Details"]);
+				Assert.Equal(text, renderPdf(ui));
 			}
+		}
+
+		private static string renderPdf(Ui ui)
+		{
+			Warning[] warnings;
+			MemoryStream pdf = new MemoryStream();
+			ui.Form.MyReportViewer.LocalReport.Render("PDF", "<DeviceInfo><PageWidth>8.5in</PageWidth><PageHeight>11in</PageHeight></DeviceInfo>", delegate { return pdf; }, out warnings);
+			return Encoding.GetEncoding(28591).GetString(pdf.ToArray());
 		}
 
 		[Fact]
