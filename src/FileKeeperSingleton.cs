@@ -7,6 +7,7 @@ namespace ReportGenerator
 	public class FileKeeperSingleton
 	{
 		private static volatile FileKeeperSingleton instance;
+		private static object syncRoot = new Object();
 
 		private FileKeeperSingleton()
 		{ 
@@ -19,7 +20,13 @@ namespace ReportGenerator
 			{
 				if (instance == null)
 				{
-					instance = new FileKeeperSingleton();
+					lock (syncRoot)
+					{
+						if (instance == null)
+						{
+							instance = new FileKeeperSingleton();
+						}
+					}
 				}
 
 				return instance;
