@@ -92,17 +92,12 @@ namespace ReportGenerator.ZenlelixReports
                         // The image is saved in its own raw format, so the bytes keep the file's
                         // encoding, and the extension below gives the matching type.
                         bitmap.Save(ms, bitmap.RawFormat);
-                        bitmapBytes = new byte[ms.Length];
                         bitmapBytes = ms.ToArray();
                     }
                     bitmap.Dispose();
                     // GetExtension returns the extension with its leading dot, which is removed
                     // here, e.g. "logo.jpeg" gives "jpeg"; a file without one gives "".
                     string extension = Path.GetExtension(image.Value).TrimStart('.');
-                    Image image2 = Image.FromFile(image.Value);
-                    image2.Dispose();
-                    Microsoft.ReportingServices.Rendering.ImageRenderer.ImageReport imageReport = new Microsoft.ReportingServices.Rendering.ImageRenderer.ImageReport();
-                    
                     string fileContentBase64 = Convert.ToBase64String(bitmapBytes);
                     eis.Add(RdlcReportOperations.CreateEmbeddedImage(image.Key, fileContentBase64, extension));
                 }
