@@ -114,12 +114,12 @@ namespace ReportGenerator.Rdlc
 
         private static ConnectionPropertiesType createConnectionProperties()
         {
-            ConnectionPropertiesType connPropert = new ConnectionPropertiesType();
+            ConnectionPropertiesType connectionProperties = new ConnectionPropertiesType();
             // The connect string and data provider are written as empty elements, one value for
             // each of the two choices below.
-            connPropert.Items = new object[] { "", "" };
-            connPropert.ItemsElementName = new ConnectionPropertiesTypeChoice[] { ConnectionPropertiesTypeChoice.ConnectString, ConnectionPropertiesTypeChoice.DataProvider };
-            return connPropert;
+            connectionProperties.Items = new object[] { "", "" };
+            connectionProperties.ItemsElementName = new ConnectionPropertiesTypeChoice[] { ConnectionPropertiesTypeChoice.ConnectString, ConnectionPropertiesTypeChoice.DataProvider };
+            return connectionProperties;
         }
 
         /// <summary>

@@ -468,8 +468,8 @@ namespace ReportGenerator.Rdlc
             int height = InchesToPixels(RemoveInches(textBox.Items[heightIndex]));
             int styleIndex = Array.IndexOf(textBox.ItemsElementName, TextBoxTypeChoice.Style);
             StyleType styleType = (StyleType)textBox.Items[styleIndex];
-            styleIndex = Array.IndexOf(textBox.ItemsElementName, TextBoxTypeChoice.Value);
-            string text = textBox.Items[styleIndex].ToString();
+            int valueIndex = Array.IndexOf(textBox.ItemsElementName, TextBoxTypeChoice.Value);
+            string text = textBox.Items[valueIndex].ToString();
             // Without a FontSize entry the text is measured at RDL's default size, 10pt.
             int textSize = 10;
             string textFont = "";

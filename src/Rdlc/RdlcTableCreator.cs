@@ -37,7 +37,7 @@ namespace ReportGenerator.Rdlc
         /// Font size in points, used both for the header style and for the character-to-inch width
         /// conversion.
         /// </summary>
-        private const float    FontWeight     = 10f;
+        private const float    FontSize       = 10f;
 
         /// <summary>
         /// Horizontal width of the page measured in inch units.
@@ -91,7 +91,7 @@ namespace ReportGenerator.Rdlc
             // Uses the longest single word across every header rather than a full header, padded
             // by two characters, with the same inch scaling as the column widths. With 96 DPI, a
             // 10-letter word gives 12 * 0.078125 = 0.9375 inches.
-            return (maxColWordSize + 2) * (FontWeight / (RdlcReportOperations.SystemDPI * (RdlcReportOperations.SystemDPI / 72f)));
+            return (maxColWordSize + 2) * (FontSize / (RdlcReportOperations.SystemDPI * (RdlcReportOperations.SystemDPI / 72f)));
         }
 
         /// <summary>
@@ -241,7 +241,7 @@ namespace ReportGenerator.Rdlc
             // These values pair by index with the StyleTypeChoice array below, so the two arrays
             // must change together.
             st.Items = new object[] { 
-                RdlcReportOperations.GetPtStr(FontWeight), 
+                RdlcReportOperations.GetPtStr(FontSize), 
                 Color.Gainsboro.Name, 
                 createBorderStyle(),
                 "Middle",
@@ -419,8 +419,8 @@ namespace ReportGenerator.Rdlc
                 // SystemDPI squared divided by 72, giving inches. If SystemDPI is 96, the factor
                 // is 10 / (96 * 96 / 72) = 10 / 128 = 0.078125, so a 12-character header gives 15
                 // * 0.078125 = 1.17 inches.
-                headerTextColumnWidth = (col.HeaderTextWidth + 3) * (FontWeight / (RdlcReportOperations.SystemDPI * (RdlcReportOperations.SystemDPI / 72f)));
-                cellValuesWidth = (col.ColumnMaxTextWidth + 3) * (FontWeight / (RdlcReportOperations.SystemDPI * (RdlcReportOperations.SystemDPI / 72f)));
+                headerTextColumnWidth = (col.HeaderTextWidth + 3) * (FontSize / (RdlcReportOperations.SystemDPI * (RdlcReportOperations.SystemDPI / 72f)));
+                cellValuesWidth = (col.ColumnMaxTextWidth + 3) * (FontSize / (RdlcReportOperations.SystemDPI * (RdlcReportOperations.SystemDPI / 72f)));
             }
 
             // The column takes whichever is wider, the header text or the longest value, so

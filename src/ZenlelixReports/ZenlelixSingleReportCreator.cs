@@ -205,26 +205,26 @@ namespace ReportGenerator.ZenlelixReports
         }
 
         private object buildItem(TextboxType textBox) {
-            Rdlc.TextboxType texbox = new Rdlc.TextboxType();
+            Rdlc.TextboxType rdlcTextBox = new Rdlc.TextboxType();
             // The source Items array is reused rather than copied, so the conversions below also
             // change the source textbox's items.
-            texbox.Items = textBox.Items;
-            texbox.ItemsElementName = new Rdlc.TextBoxTypeChoice [textBox.ItemsElementName.Length];
+            rdlcTextBox.Items = textBox.Items;
+            rdlcTextBox.ItemsElementName = new Rdlc.TextBoxTypeChoice [textBox.ItemsElementName.Length];
             for (int i = 0; i < textBox.ItemsElementName.Length; i++) {
                 TextBoxTypeChoice choice = textBox.ItemsElementName[i];
-                texbox.ItemsElementName[i]=zenlelixToRdlcTextBoxTypeChoice(choice);
+                rdlcTextBox.ItemsElementName[i]=zenlelixToRdlcTextBoxTypeChoice(choice);
                 if (choice == ZenlelixReports.TextBoxTypeChoice.Style)
-                    texbox.Items[i] = zenlelixStyleToRdlc((StyleType)texbox.Items[i]);
+                    rdlcTextBox.Items[i] = zenlelixStyleToRdlc((StyleType)rdlcTextBox.Items[i]);
                 if (choice == ZenlelixReports.TextBoxTypeChoice.Top)
-                    texbox.Items[i] = offsetTopPosition(RdlcReportOperations.GetNumber(texbox.Items[i]));
+                    rdlcTextBox.Items[i] = offsetTopPosition(RdlcReportOperations.GetNumber(rdlcTextBox.Items[i]));
                 if (choice == ZenlelixReports.TextBoxTypeChoice.Left)
-                    texbox.Items[i] = testLeftPosition(RdlcReportOperations.GetNumber(texbox.Items[i]));
+                    rdlcTextBox.Items[i] = testLeftPosition(RdlcReportOperations.GetNumber(rdlcTextBox.Items[i]));
             }
             // The name is run through FilterTagName and made unique among all textboxes converted
             // by this instance.
-            texbox.Name = generateNonDuplicateTagName(_textBoxes, textBox.Name, textBox.Name);
-            RdlcReportOperations.FitFontToTextBox(texbox);
-            return texbox;
+            rdlcTextBox.Name = generateNonDuplicateTagName(_textBoxes, textBox.Name, textBox.Name);
+            RdlcReportOperations.FitFontToTextBox(rdlcTextBox);
+            return rdlcTextBox;
         }
         /// <summary>
         /// Dictionary.Add throws on a duplicate key. Each failure appends an extra character and
@@ -468,9 +468,9 @@ namespace ReportGenerator.ZenlelixReports
                 }
             }
             //gets the data from the grid
-            Rdlc.ReportDataTable table2DataMapping = getGridData(newTable.Items,newTable.Name);
-            if (table2DataMapping != null) {
-                RdlcTableCreator tableCreator = new RdlcTableCreator(table2DataMapping);
+            Rdlc.ReportDataTable reportDataTable = getGridData(newTable.Items,newTable.Name);
+            if (reportDataTable != null) {
+                RdlcTableCreator tableCreator = new RdlcTableCreator(reportDataTable);
                 return tableCreator.CreateTable(newTop, newLeft, newWidth, newHeight);
             }
             return null;
@@ -540,7 +540,7 @@ namespace ReportGenerator.ZenlelixReports
             const string NEW_LINE_SPLIT_PATTERN = "\r\n|\n";
             // This splits only on commas followed by an even number of quote characters, so commas
             // inside quoted fields are kept. For example, a,"b,c",d gives three fields.
-            const string COMA_SPLIT_TABLE_PATTERN = @",(?=(?:[^""]*""[^""]*"")*(?![^""]*""))";
+            const string COMMA_SPLIT_TABLE_PATTERN = @",(?=(?:[^""]*""[^""]*"")*(?![^""]*""))";
             Regex rgx = new Regex(NEW_LINE_SPLIT_PATTERN, RegexOptions.CultureInvariant);
             string[] rows = rgx.Split(data);
             List<string> rowList = rows.ToList();
@@ -548,7 +548,7 @@ namespace ReportGenerator.ZenlelixReports
             // line.
             rowList.RemoveAll(blankMatch);
             rows = rowList.ToArray();
-            Regex rgx1 = new Regex(COMA_SPLIT_TABLE_PATTERN, RegexOptions.CultureInvariant);
+            Regex rgx1 = new Regex(COMMA_SPLIT_TABLE_PATTERN, RegexOptions.CultureInvariant);
 
             DataTable dataTable = new DataTable(tableName);
             Dictionary<int, string> columnIndex = new Dictionary<int, string>();
