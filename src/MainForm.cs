@@ -359,7 +359,6 @@ namespace ReportGenerator
 			}
 		}
 
-		// ReportGenerator - MainForm - reportViewer_ReportError method
 		private void reportViewer_ReportError(object sender, ReportErrorEventArgs e)
 		{
 			// When hidden, no message boxes are shown. The parent is only told that processing
@@ -734,7 +733,7 @@ namespace ReportGenerator
 		private void reportToolBar_OnFindClick(object sender, ReportToolBar.SearchEventArgs e)
 		{
 			// The search starts from page 1. A result of 0 means there was no match.
-			this._foundText = (this.reportViewer.Find(e.SearchString, 1) != 0) ? true : false;
+			this._foundText = this.reportViewer.Find(e.SearchString, 1) != 0;
 			this.reportToolBar.NextLabelEnabled = this._foundText;
 			if(!this._foundText)
 			{

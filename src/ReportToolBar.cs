@@ -64,7 +64,7 @@ namespace ReportGenerator
         /// </summary>
         private uint _lastTbPageNumber = 1;
         /// <summary>
-        /// /// <remarks> default 1 </remarks>
+        /// <remarks> default 1 </remarks>
         /// </summary>
         /// 
         [DefaultValue(1)]

@@ -54,7 +54,7 @@ namespace ReportGenerator.ZenlelixReports {
                             // Margins and page sizes go through RdlcReportOperations.GetNumber
                             // instead of ToString, so they come back in that helper's string form
                             // rather than the raw item text.
-                            return RdlcReportOperations.GetNumber(this._zenlelixReports.Items[jj]); ;
+                            return RdlcReportOperations.GetNumber(this._zenlelixReports.Items[jj]);
                         default:
                             return _zenlelixReports.Items[jj].ToString();
                     }
